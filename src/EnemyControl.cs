@@ -1,0 +1,89 @@
+using UnityEngine;
+
+public class EnemyControl : MonoBehaviour
+{
+
+    public GameObject Explosion_AICar;
+    public GameObject Car_Debris;
+    public GameObject OTScorePopup10;
+    public GameObject OTScorePopup5;
+
+    float time = 0;
+    Vector3 newPos, DestroyPos, ScoreOT;
+    int bulletHit = 0;
+    int rocketHit = 0;
+    bool checkPoint;
+    void Start()
+    {
+        DestroyPos.z = 245;
+        ScoreOT.z = 290;
+        checkPoint = true;
+        SpeedControl.OTScore = 0;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        time += Time.deltaTime;
+        transform.position -= new Vector3(0, 0, Time.deltaTime * SpeedControl.EcarSpeed);
+        newPos = transform.position;
+        if (ScoreOT.z > newPos.z)
+        {
+            if(checkPoint)
+            {
+                if (SpeedControl.GearInSpeed)
+                {
+                    SpeedControl.OTScore = 10;
+                    Instantiate(OTScorePopup10);
+                }
+                else
+                {
+                    SpeedControl.OTScore = 5;
+                    Instantiate(OTScorePopup5);
+                }
+                checkPoint = false;
+            }
+        }
+        if (DestroyPos.z > newPos.z)
+        {
+            SpeedControl.OTScore = 0;
+            Destroy(gameObject);
+        }
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (collision.collider.CompareTag("Rocket"))
+        {
+            rocketHit++;
+            if (rocketHit >= 1)
+            {
+                transform.GetComponent<Rigidbody>().velocity = new Vector3((float)Random.Range(-5, 5), (float)Random.Range(15, 25), (float)Random.Range(20, 35));
+                transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, (float)Random.Range(-5, 5));
+                Invoke("DestroyAICar", 0.5f);
+                rocketHit = 0;
+            }
+
+        }
+        if (collision.gameObject.name == "Bullet(Clone)")
+        {
+            if (bulletHit >= 4)
+            {
+                transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, (float)Random.Range(-5, 5));
+                Invoke("DestroyAICar", 0);
+                bulletHit = 0;
+            }
+            bulletHit++;
+        }
+        if (collision.gameObject.tag == "Player")
+        {
+            GameObject explode = Instantiate(Explosion_AICar, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+            Destroy(gameObject);
+        }
+    }
+    void DestroyAICar()
+    {
+        GameObject explode = Instantiate(Explosion_AICar, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+        Destroy(gameObject, 0.12f);
+        GameObject explode2 = Instantiate(Car_Debris, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class NewBaseApply : MonoBehaviour {
+
+	public static bool NewBase;
+	public GameObject NewBasePoint, dayRoad, nightRoad, snowRoad, snowParticle, SnowBasePoint;
+
+	private float time = 0;
+	private bool isSnow = true;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		time += Time.deltaTime;
+
+		if(NewBase){
+
+			GameObject newRoad;
+
+				if (time > 80 && time < 160) {
+						newRoad = Instantiate (nightRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation) as GameObject;				
+				} else if (time > 160 && time < 240) {
+						if (isSnow) {
+								GameObject ps = Instantiate (snowParticle, SnowBasePoint.transform.position, SnowBasePoint.transform.rotation) as GameObject;
+								isSnow = false;
+						}
+		
+						newRoad = Instantiate (snowRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation) as GameObject;
+
+						if (time > 236)
+								isSnow = true;
+		
+						if (time > 237)
+								time = 0;					
+		
+				} else {
+						newRoad = Instantiate (dayRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation) as GameObject;				
+				}
+
+			NewBase = false;
+		}
+	}
+}

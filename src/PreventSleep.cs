@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PreventSleep : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		Screen.sleepTimeout = -1;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
