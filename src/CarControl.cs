@@ -42,12 +42,12 @@ public class CarControl : MonoBehaviour
         moveDirection *= speed;
         if (Input.GetAxis("Vertical") != 0)
         {
-            gameObject.SendMessage("PlayerPickup", 1f);
+            gameObject.SendMessage("PlayerPickup", 1);
             speed = 40f;
         }
         else
         {
-            gameObject.SendMessage("PlayerPickup", 0f);
+            gameObject.SendMessage("PlayerPickup", 0);
             speed = 30f;
         }
         controller.Move(moveDirection * Time.deltaTime);

@@ -46,6 +46,7 @@ public class HUDManagerScripts : MonoBehaviour
 		CarExhaustFlame_renderer.GetComponent<Renderer> ().enabled = false;
 
 		scoreWhenGameRunningLabel = GameObject.Find ("ShowScoreLabel");
+		uiRootHeight = GameObject.Find ("UI Root").GetComponent<UIPanel> ().height;
 		pauseMenuPanel.transform.localPosition = new Vector3(0f,uiRootHeight,0f);
 	}
 	
