@@ -1,32 +1,22 @@
 // Stand-in for the mobile ad SDK's API: no ad network here, so loading makes an ad ready and
 // showing prints one line saying what would show.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
+	/// <summary>No ad network here, so a request carries nothing that an ad would use.</summary>
 	public class AdRequest
 	{
-		public readonly List<string> TestDevices;
-
-		AdRequest(List<string> testDevices)
-		{
-			TestDevices = testDevices;
-		}
-
 		public class Builder
 		{
-			readonly List<string> testDevices = new List<string>();
-
 			public Builder AddTestDevice(string deviceId)
 			{
-				testDevices.Add(deviceId);
 				return this;
 			}
 
 			public AdRequest Build()
 			{
-				return new AdRequest(new List<string>(testDevices));
+				return new AdRequest();
 			}
 		}
 	}
