@@ -39,12 +39,11 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		elapsed += Time.deltaTime;
-		float time = Convert.ToSingle(args["time"]), k = time > 0 ? Mathf.Min(1f, elapsed / time) : 1f;
+		float time = Convert.ToSingle(args["time"]);
 		bool done = elapsed >= time - 1e-5f;
-		if (args["easetype"] is EaseType && (EaseType)args["easetype"] == EaseType.easeInSine)
+		float k = done ? 1f : elapsed / time;
+		if (!done && args["easetype"] is EaseType && (EaseType)args["easetype"] == EaseType.easeInSine)
 			k = 1f - Mathf.Cos(k * Mathf.PI / 2f);
-		if (done)
-			k = 1f;
 		float y = from + (Convert.ToSingle(args["y"]) - from) * k;
 		if (Local)
 			transform.localPosition = new Vector3(transform.localPosition.x, y, transform.localPosition.z);
@@ -53,7 +52,6 @@ public class iTween : MonoBehaviour
 		if (!done)
 			return;
 		Destroy(this);
-		enabled = false;
 		if (args["onComplete"] is string && args["onCompleteTarget"] is GameObject)
 			((GameObject)args["onCompleteTarget"]).SendMessage((string)args["onComplete"]);
 	}
