@@ -128,6 +128,9 @@ public static class Game
 			var image = o.GetComponent<Image>();
 			if (image != null)
 				Console.WriteLine("  ui image " + o.name + ": " + (image.enabled ? "shown" : "hidden"));
+			var renderer = o.GetComponent<Renderer>();
+			if (renderer != null && renderer.material.mainTexture)
+				Console.WriteLine("  " + o.name + " wears " + renderer.material.mainTexture.name);
 			if (o.tag == "Player" || o.tag == "Enemy")
 				Console.WriteLine("  " + o.name + " at " + o.transform.position);
 		}

@@ -86,6 +86,12 @@ public abstract class GameTest
 
 	protected static EnemyInstantiate Traffic { get { return Obj("EnemyInstantiate").GetComponent<EnemyInstantiate>(); } }
 
+	/// <summary>Lets the traffic pass through the Player, for tests that watch the traffic and not the crashes.</summary>
+	protected static void TrafficPassesThrough()
+	{
+		UnityEngine.Object.Destroy(Player.GetComponent<Collider>());
+	}
+
 	/// <summary>A car of the traffic's own kind, placed on the road ahead.</summary>
 	protected static GameObject CarAhead(float z)
 	{

@@ -116,7 +116,7 @@ public class JobTests : GameTest
 		Assert.True(Obj("signal_1").activeSelf);
 		Assert.False(baseControl.SetStartMovingGround);
 		var road = Engine.Objects.Last(o => o.name == "dayRoad(Clone)").transform;
-		Do("wait 1.2", "tilt 0.2", "wait 0.5");
+		Do("wait 1.2", "tilt 0.2", "wait 0.5", "tilt 0");
 		Assert.False(Obj("signal_1").activeSelf);
 		Assert.True(road.position.z < 340);
 		Assert.True(Player.transform.position.x > 2);
@@ -129,8 +129,11 @@ public class JobTests : GameTest
 	[Fact]
 	public void DrivingSteersAndThePickupDoublesTheScoreRate()
 	{
-		Do("load GamePlay", "wait 3.2", "tilt 1", "wait 0.5", "tilt 0");
-		Assert.Equal(15f, Player.transform.position.x, 0);
+		Do("load GamePlay");
+		Traffic.enabled = false;
+		Do("wait 3.2", "tilt 1", "wait 0.5");
+		Assert.Equal(8.5f, Player.transform.position.x, 2);
+		Do("tilt -1", "wait 0.3", "tilt 0");
 		int before = SpeedControl.Score;
 		Do("wait 2");
 		Assert.InRange(SpeedControl.Score - before, 22, 42);
@@ -147,7 +150,9 @@ public class JobTests : GameTest
 	[Fact]
 	public void RoadSegmentsRollOnAndTurnToNightAndSnow()
 	{
-		Do("load GamePlay", "wait 3.2", "tilt 1", "wait 0.5", "tilt 0", "wait 4");
+		Do("load GamePlay");
+		Traffic.enabled = false;
+		Do("wait 7.7");
 		Assert.False(Obj("Tunnel"));
 		Assert.InRange(Count("dayRoad(Clone)"), 4, 5);
 		Assert.Contains(Engine.Objects, o => o.name == "dayRoad(Clone)" && o.transform.position.z > 350);
@@ -161,7 +166,9 @@ public class JobTests : GameTest
 	[Fact]
 	public void TrafficComesPassesTurnsInAndWarnsBeforeTheZigZag()
 	{
-		Do("load GamePlay", "wait 3.2", "tilt 1", "wait 0.5", "tilt 0");
+		Do("load GamePlay");
+		TrafficPassesThrough();
+		Do("wait 3.7");
 		bool bonus = false, turned = false, warned = false;
 		for (int i = 0; i < 30 * 40 && !warned; i++)
 		{
@@ -241,7 +248,8 @@ public class JobTests : GameTest
 	[Fact]
 	public void ScrapingAWallForOverASecondEndsTheGame()
 	{
-		Do("load GamePlay", "wait 3.2", "tilt 0.3", "wait 0.9", "tilt 0");
+		Do("load GamePlay", "wait 3.2", "tilt -1", "wait 0.5");
+		Assert.Equal(-8.5f, Player.transform.position.x, 2);
 		string printed = Printed("wait 3");
 		Assert.False(Player);
 		Assert.Equal(1, Count("Explosion(Clone)"));

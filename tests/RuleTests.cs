@@ -85,7 +85,7 @@ public class RuleTests : GameTest
 	{
 		Do("load GamePlay");
 		Player.GetComponent<SpeedControl>().enabled = false;
-		Player.transform.position = new Vector3(15, 0, 300);
+		TrafficPassesThrough();
 		EnemyInstantiate.EnemyInstatiate = true;
 		SpeedControl.Score = score;
 		Frames(1);

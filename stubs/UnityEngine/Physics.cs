@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics: box colliders (a transform's position plus or minus half its
-// localScale), Rigidbody velocity, CharacterController.Move, collisions and Physics.Raycast.
-// No gravity and no push-back.
+// localScale), Rigidbody velocity, CharacterController.Move (stopped by colliders that don't move),
+// collisions and Physics.Raycast. No gravity and no push-back.
 using System;
 
 namespace UnityEngine
@@ -27,12 +27,13 @@ namespace UnityEngine
 			return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z;
 		}
 
-		/// <summary>Distance along the ray at which it enters the box, or infinity.</summary>
-		internal float Entry(Vector3 o, Vector3 d)
+		/// <summary>Distance along the ray at which it enters the box grown by grow on each side, or infinity.</summary>
+		internal float Entry(Vector3 o, Vector3 d, Vector3 grow = default(Vector3))
 		{
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
 			float[] origin = { o.x, o.y, o.z }, dir = { d.x, d.y, d.z };
-			float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
+			Vector3 low = min - grow, high = max + grow;
+			float[] lo = { low.x, low.y, low.z }, hi = { high.x, high.y, high.z };
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(dir[i]) < 1e-6f)
@@ -57,9 +58,16 @@ namespace UnityEngine
 
 	public class CharacterController : Component
 	{
+		/// <summary>Moves by motion, stopping where its box would come to overlap a collider that doesn't move.</summary>
 		public void Move(Vector3 motion)
 		{
-			transform.position += motion;
+			var own = GetComponent<Collider>();
+			float part = 1;
+			if (own != null)
+				foreach (var c in Engine.Colliders())
+					if (!c.Moves && !c.Overlaps(own))
+						part = Math.Min(part, c.Entry(transform.position, motion, transform.localScale / 2));
+			transform.position += motion * part;
 		}
 	}
 
