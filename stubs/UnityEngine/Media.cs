@@ -48,7 +48,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public AudioClip lastOneShot;
 
 		public bool isPlaying { get; private set; }
 
@@ -62,9 +61,9 @@ namespace UnityEngine
 			isPlaying = false;
 		}
 
+		/// <summary>A one-shot sound leaves no state for the host to show.</summary>
 		public void PlayOneShot(AudioClip clip)
 		{
-			lastOneShot = clip;
 		}
 	}
 
