@@ -90,7 +90,7 @@ public class AIControl : MonoBehaviour
                     }
                     if (carAImoveTime > 1.2f)
                     {
-                        aitrue = !aitrue;
+                        aitrue = false;
                     }
                 }
                 else if (moveRight)
@@ -120,7 +120,7 @@ public class AIControl : MonoBehaviour
                     }
                     if (carAImoveTime > 1.2f)
                     {
-                        aitrue = !aitrue;
+                        aitrue = false;
                     }
                 }
             }

@@ -10,6 +10,7 @@ public class CameraShake : MonoBehaviour
         time = 0f;
         c = 60f;
         c2 = 0.25f;
+        cameraShake_time = 0.5f;
         IsCameraNeedToShake = false;
         CameraOldPos = Camera.main.transform.position;
     }

@@ -30,7 +30,7 @@ public class CarChange : MonoBehaviour
             {
                 next.texture = btnimages[3];
                 GetComponent<AudioSource>().PlayOneShot(mnuSound);
-                CarSelectColor.CarTexture_Index--;
+                CarSelectColor.CarTexture_Index++;
             }
             else
             {
@@ -40,7 +40,7 @@ public class CarChange : MonoBehaviour
             {
                 prev.texture = btnimages[1];
                 GetComponent<AudioSource>().PlayOneShot(mnuSound);
-                CarSelectColor.CarTexture_Index++;
+                CarSelectColor.CarTexture_Index--;
             }
             else
             {

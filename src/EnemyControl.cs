@@ -55,7 +55,7 @@ public class EnemyControl : MonoBehaviour
         if (collision.collider.CompareTag("Rocket"))
         {
             rocketHit++;
-            if (rocketHit >= 1)
+            if (rocketHit >= 1 && !IsInvoking("DestroyAICar"))
             {
                 transform.GetComponent<Rigidbody>().velocity = new Vector3((float)Random.Range(-5, 5), (float)Random.Range(15, 25), (float)Random.Range(20, 35));
                 transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, (float)Random.Range(-5, 5));

@@ -216,7 +216,7 @@ public class EnemyInstantiate : MonoBehaviour {
 
 		if (time > SpeedControl.CarInstantiate) {
 
-			switch (Random.Range(0,19)){
+			switch (Random.Range(1,19)){
 
 			case 1: Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;

@@ -69,11 +69,11 @@ public class HUDManagerScripts : MonoBehaviour
 	}
 
 	private void InstantiateRocket(){
-		GameObject rocket1 = Instantiate(Bullet,Turret_Bullet1.TransformPoint(0,0,-0.25f), Turret_Bullet1.rotation) as GameObject;
-		rocket1.GetComponent<Rigidbody>().velocity = Turret_Bullet1.TransformDirection(new Vector3(0, 0, speed));
+		GameObject rocket1 = Instantiate(Rocket,Turret_Rocket1.TransformPoint(0,0,-0.25f), Turret_Rocket1.rotation) as GameObject;
+		rocket1.GetComponent<Rigidbody>().velocity = Turret_Rocket1.TransformDirection(new Vector3(0, 0, speed));
 
-		GameObject rocket2 = Instantiate(Bullet,Turret_Bullet2.TransformPoint(0,0,-0.25f), Turret_Bullet2.rotation) as GameObject;
-		rocket2.GetComponent<Rigidbody>().velocity = Turret_Bullet2.TransformDirection(new Vector3(0, 0, speed));
+		GameObject rocket2 = Instantiate(Rocket,Turret_Rocket2.TransformPoint(0,0,-0.25f), Turret_Rocket2.rotation) as GameObject;
+		rocket2.GetComponent<Rigidbody>().velocity = Turret_Rocket2.TransformDirection(new Vector3(0, 0, speed));
 
 		StartCoroutine(ShowMuzzleFlash(Bullet1_MuzzleFlash_renderer));
 		StartCoroutine(ShowMuzzleFlash(Bullet2_MuzzleFlash_renderer));

@@ -8,6 +8,7 @@ public class PlayerHealth : MonoBehaviour {
 	public GameObject spriteLife_1,spriteLife_2,spriteLife_3, HUDPanel, gameOverMenu;
 	float friction_time;
 	int collide;
+	bool warned;
 	ParticleEmitter FrictionSparkLeft;
 	ParticleEmitter FrictionSparkRight;
 	public GameObject GameOver, Explosion;	
@@ -54,11 +55,17 @@ public class PlayerHealth : MonoBehaviour {
 		Vector3 leftDiretion = transform.TransformDirection (Vector3.left);
 		Vector3 rightDirection = transform.TransformDirection (Vector3.right);
 		
+		// the warning sounds once as a wall comes within reach, not again each frame
+		bool wasWarned = warned;
+		warned = false;
+
 		//right
 		if(Physics.Raycast (transform.position,rightDirection ,out hit, 4f)){
 			Debug.DrawLine(transform.position, hit.point);
 			if(hit.collider.gameObject.tag=="Wall"){
-				GetComponent<AudioSource> ().PlayOneShot(WarnningSound);
+				if(!wasWarned)
+					GetComponent<AudioSource> ().PlayOneShot(WarnningSound);
+				warned = true;
 				if (hit.distance < 2.0f) {//right wall
 						friction_time +=Time.deltaTime;
 						if(friction_time >1.0f){
@@ -77,7 +84,9 @@ public class PlayerHealth : MonoBehaviour {
 			Debug.DrawLine(transform.position, hit.point);
 
 			if(hit.collider.gameObject.tag=="Wall"){
-				GetComponent<AudioSource> ().PlayOneShot(WarnningSound);
+				if(!wasWarned)
+					GetComponent<AudioSource> ().PlayOneShot(WarnningSound);
+				warned = true;
 
 				if (hit.distance < 2.0f) {//left wall
 					friction_time +=Time.deltaTime;

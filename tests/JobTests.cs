@@ -39,14 +39,14 @@ public class JobTests : GameTest
 	public void CarColourStepsBothWaysAndIsTheOneRaced()
 	{
 		Do("load CarSelectMenu", "click next");
-		Assert.Equal("car_yellow", Obj("Car").GetComponent<Renderer>().material.mainTexture.name);
-		Do("click Next");
-		Assert.Equal("car_red", Obj("Car").GetComponent<Renderer>().material.mainTexture.name);
-		Do("click prev", "click prev", "click Previous");
 		Assert.Equal("car_blue", Obj("Car").GetComponent<Renderer>().material.mainTexture.name);
+		Do("click Next");
+		Assert.Equal("car_green", Obj("Car").GetComponent<Renderer>().material.mainTexture.name);
+		Do("click prev", "click prev", "click Previous");
+		Assert.Equal("car_yellow", Obj("Car").GetComponent<Renderer>().material.mainTexture.name);
 		Do("click GO");
 		Assert.Equal("GamePlay", Engine.scene);
-		Assert.Equal("car_blue", Player.GetComponent<Renderer>().material.mainTexture.name);
+		Assert.Equal("car_yellow", Player.GetComponent<Renderer>().material.mainTexture.name);
 		Do("load CarSelectMenu", "click go");
 		Assert.Equal("GamePlay", Engine.scene);
 		Do("load CarSelectMenu", "click back");
@@ -190,33 +190,32 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void GunsFireTenPairsAndTheFifthHitDestroys()
+	public void FireSendsTenPairsOfRocketsAndOnePairDestroysACarOrABlock()
 	{
 		Do("load GamePlay", "wait 0.2", "click Fire");
-		Assert.Equal(2, Count("Bullet(Clone)"));
-		Assert.Equal(60f, Obj("Bullet(Clone)").GetComponent<Rigidbody>().velocity.z);
+		Assert.Equal(2, Count("Rocket(Clone)"));
+		Assert.Equal(60f, Obj("Rocket(Clone)").GetComponent<Rigidbody>().velocity.z);
 		Assert.True(Obj("Bullet1_MuzzleFlash").GetComponent<Renderer>().enabled);
 		Do("click Fire", "wait 0.1");
-		Assert.Equal(2, Count("Bullet(Clone)"));
+		Assert.Equal(2, Count("Rocket(Clone)"));
 		Assert.False(Obj("Bullet1_MuzzleFlash").GetComponent<Renderer>().enabled);
 		Do("wait 0.1", "click Fire");
 		Assert.False(Obj("Rocket_5").activeSelf);
 		Assert.True(Obj("Rocket_4").activeSelf);
 		for (int i = 0; i < 9; i++)
 			Do("wait 0.2", "click Fire");
-		Assert.Equal(20, Count("Bullet(Clone)"));
+		Assert.Equal(20, Count("Rocket(Clone)"));
+		Assert.Equal(0, Count("Bullet(Clone)"));
 		Assert.DoesNotContain(Engine.Objects, o => o.name.StartsWith("Rocket_") && o.activeSelf);
 
 		Do("load GamePlay", "wait 0.2");
 		var car = CarAhead(400);
-		for (int i = 0; i < 3; i++)
-			Do("click Fire", "wait 0.2");
-		Do("wait 1");
+		Do("click Fire", "wait 1.6");
 		Assert.False(car);
 		Assert.Equal(1, Count("Explosion_AICar(Clone)"));
 		Assert.Equal(1, Count("Car_Debris(Clone)"));
 		var block = UnityEngine.Object.Instantiate(Traffic.roadBlock, new Vector3(0, 0, 400), Quaternion.identity);
-		Do("click Fire", "wait 0.2", "click Fire", "wait 0.2", "click Fire", "wait 1.5");
+		Do("click Fire", "wait 1.5");
 		Assert.False(block);
 		Assert.Equal(1, Count("Explosion_RoadBlock(Clone)"));
 	}
@@ -250,6 +249,7 @@ public class JobTests : GameTest
 	{
 		Do("load GamePlay", "wait 3.2", "tilt -1", "wait 0.5");
 		Assert.Equal(-8.5f, Player.transform.position.x, 2);
+		Assert.Equal(1, Player.GetComponent<AudioSource>().oneShots);
 		string printed = Printed("wait 3");
 		Assert.False(Player);
 		Assert.Equal(1, Count("Explosion(Clone)"));

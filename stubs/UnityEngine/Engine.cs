@@ -194,6 +194,11 @@ namespace UnityEngine
 			routines.Add(new Routine { owner = owner, invoke = name, frame = frame - 1, due = clock + delay });
 		}
 
+		internal static bool Invoking(MonoBehaviour owner, string name)
+		{
+			return routines.Any(r => r.owner == owner && r.invoke == name);
+		}
+
 		internal static void Destroy(Object obj, float t)
 		{
 			if (obj)

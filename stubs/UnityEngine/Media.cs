@@ -61,9 +61,12 @@ namespace UnityEngine
 			isPlaying = false;
 		}
 
-		/// <summary>A one-shot sound leaves no state for the host to show.</summary>
+		/// <summary>One-shot sounds leave no state but their count, for the host to show.</summary>
+		public int oneShots;
+
 		public void PlayOneShot(AudioClip clip)
 		{
+			oneShots++;
 		}
 	}
 

@@ -161,6 +161,11 @@ namespace UnityEngine
 			Engine.Later(this, methodName, time);
 		}
 
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.Invoking(this, methodName);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);
