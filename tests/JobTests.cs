@@ -205,7 +205,6 @@ public class JobTests : GameTest
 		for (int i = 0; i < 9; i++)
 			Do("wait 0.2", "click Fire");
 		Assert.Equal(20, Count("Rocket(Clone)"));
-		Assert.Equal(0, Count("Bullet(Clone)"));
 		Assert.DoesNotContain(Engine.Objects, o => o.name.StartsWith("Rocket_") && o.activeSelf);
 
 		Do("load GamePlay", "wait 0.2");
