@@ -131,14 +131,15 @@ public static class Game
 			var renderer = o.GetComponent<Renderer>();
 			if (renderer != null && renderer.material.mainTexture)
 				Console.WriteLine("  " + o.name + " wears " + renderer.material.mainTexture.name);
+			var audio = o.GetComponent<AudioSource>();
+			if (audio != null && audio.oneShots > 0)
+				Console.WriteLine("  " + o.name + " has played " + audio.oneShots + " one-shot sounds");
 			if (o.tag == "Player" || o.tag == "Enemy")
 				Console.WriteLine("  " + o.name + " at " + o.transform.position);
 		}
 		Console.WriteLine("  buttons: " + string.Join(", ", active.Where(o => o.GetComponent<Button>() != null && OnScreen(o)).Select(o => o.name)));
 		Console.WriteLine("  playing: " + string.Join(", ", active.Select(o => o.GetComponent<AudioSource>())
 			.Where(a => a != null && a.enabled && a.isPlaying).Select(a => a.clip.name)));
-		foreach (var a in active.Select(o => o.GetComponent<AudioSource>()).Where(a => a != null && a.oneShots > 0))
-			Console.WriteLine("  " + a.gameObject.name + " has played " + a.oneShots + " one-shot sounds");
 		Console.WriteLine("  objects: " + string.Join(", ", active.Where(o => o.transform.parent == null).GroupBy(o => o.name)
 			.Select(g => g.Count() > 1 ? g.Key + " x" + g.Count() : g.Key)));
 	}
