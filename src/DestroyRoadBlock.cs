@@ -15,7 +15,7 @@ public class DestroyRoadBlock : MonoBehaviour
             if (rocketHit >= 2)
             {
                 {
-                    GameObject explode = Instantiate(Explosion_RoadBlock, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+                    Instantiate(Explosion_RoadBlock, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation);
                     Destroy(gameObject, 0.12f);
                     rocketHit = 0;
                 }
@@ -26,7 +26,7 @@ public class DestroyRoadBlock : MonoBehaviour
             if (bulletHit >= 4)
             {
                 {
-                    GameObject explode = Instantiate(Explosion_RoadBlock, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;                    
+                    Instantiate(Explosion_RoadBlock, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation);                    
                     Destroy(gameObject,0.12f);
                     bulletHit = 0;
                 }
@@ -36,7 +36,7 @@ public class DestroyRoadBlock : MonoBehaviour
         }
         if (collision.gameObject.tag == "Player")
         {
-            GameObject explode = Instantiate(Explosion_RoadBlock, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+            Instantiate(Explosion_RoadBlock, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation);
             Destroy(gameObject);
         }
     }

@@ -57,8 +57,8 @@ public class EnemyControl : MonoBehaviour
             rocketHit++;
             if (rocketHit >= 1 && !IsInvoking("DestroyAICar"))
             {
-                transform.GetComponent<Rigidbody>().velocity = new Vector3((float)Random.Range(-5, 5), (float)Random.Range(15, 25), (float)Random.Range(20, 35));
-                transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, (float)Random.Range(-5, 5));
+                transform.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(15, 25), Random.Range(20, 35));
+                transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, Random.Range(-5, 5));
                 Invoke("DestroyAICar", 0.5f);
                 rocketHit = 0;
             }
@@ -68,7 +68,7 @@ public class EnemyControl : MonoBehaviour
         {
             if (bulletHit >= 4)
             {
-                transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, (float)Random.Range(-5, 5));
+                transform.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, Random.Range(-5, 5));
                 Invoke("DestroyAICar", 0);
                 bulletHit = 0;
             }
@@ -76,14 +76,14 @@ public class EnemyControl : MonoBehaviour
         }
         if (collision.gameObject.tag == "Player")
         {
-            GameObject explode = Instantiate(Explosion_AICar, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+            Instantiate(Explosion_AICar, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation);
             Destroy(gameObject);
         }
     }
     void DestroyAICar()
     {
-        GameObject explode = Instantiate(Explosion_AICar, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+        Instantiate(Explosion_AICar, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation);
         Destroy(gameObject, 0.12f);
-        GameObject explode2 = Instantiate(Car_Debris, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation) as GameObject;
+        Instantiate(Car_Debris, transform.position + new Vector3(0.0f, 0.1f, 0.0f), transform.rotation);
     }
 }

@@ -161,7 +161,7 @@ public class EnemyInstantiate : MonoBehaviour {
 
 				if (isBlock){
 					
-					GameObject block = Instantiate (roadBlock, blockPoint.transform.position, blockPoint.transform.rotation);
+					Instantiate (roadBlock, blockPoint.transform.position, blockPoint.transform.rotation);
 					isBlock = false;
 
 				}

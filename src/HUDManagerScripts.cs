@@ -39,11 +39,11 @@ public class HUDManagerScripts : MonoBehaviour
 		rocketSprite_5 = GameObject.Find ("Rocket_5");
 		Bullet1_MuzzleFlash_renderer = GameObject.Find ("Bullet1_MuzzleFlash").GetComponent<Renderer> ();
 		Bullet2_MuzzleFlash_renderer = GameObject.Find ("Bullet2_MuzzleFlash").GetComponent<Renderer> ();
-		Bullet1_MuzzleFlash_renderer.GetComponent<Renderer> ().enabled = false;
-		Bullet2_MuzzleFlash_renderer.GetComponent<Renderer> ().enabled = false;
+		Bullet1_MuzzleFlash_renderer.enabled = false;
+		Bullet2_MuzzleFlash_renderer.enabled = false;
 
 		CarExhaustFlame_renderer = GameObject.Find ("Exhaust_Flame").GetComponent<Renderer> ();
-		CarExhaustFlame_renderer.GetComponent<Renderer> ().enabled = false;
+		CarExhaustFlame_renderer.enabled = false;
 
 		scoreWhenGameRunningLabel = GameObject.Find ("ShowScoreLabel");
 		uiRootHeight = GameObject.Find ("UI Root").GetComponent<UIPanel> ().height;
@@ -69,10 +69,10 @@ public class HUDManagerScripts : MonoBehaviour
 	}
 
 	private void InstantiateRocket(){
-		GameObject rocket1 = Instantiate(Rocket,Turret_Rocket1.TransformPoint(0,0,-0.25f), Turret_Rocket1.rotation) as GameObject;
+		GameObject rocket1 = Instantiate(Rocket,Turret_Rocket1.TransformPoint(0,0,-0.25f), Turret_Rocket1.rotation);
 		rocket1.GetComponent<Rigidbody>().velocity = Turret_Rocket1.TransformDirection(new Vector3(0, 0, speed));
 
-		GameObject rocket2 = Instantiate(Rocket,Turret_Rocket2.TransformPoint(0,0,-0.25f), Turret_Rocket2.rotation) as GameObject;
+		GameObject rocket2 = Instantiate(Rocket,Turret_Rocket2.TransformPoint(0,0,-0.25f), Turret_Rocket2.rotation);
 		rocket2.GetComponent<Rigidbody>().velocity = Turret_Rocket2.TransformDirection(new Vector3(0, 0, speed));
 
 		StartCoroutine(ShowMuzzleFlash(Bullet1_MuzzleFlash_renderer));

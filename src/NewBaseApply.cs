@@ -20,17 +20,15 @@ public class NewBaseApply : MonoBehaviour {
 
 		if(NewBase){
 
-			GameObject newRoad;
-
 				if (time > 80 && time < 160) {
-						newRoad = Instantiate (nightRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation) as GameObject;				
+						Instantiate (nightRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation);				
 				} else if (time > 160 && time < 240) {
 						if (isSnow) {
-								GameObject ps = Instantiate (snowParticle, SnowBasePoint.transform.position, SnowBasePoint.transform.rotation) as GameObject;
+								Instantiate (snowParticle, SnowBasePoint.transform.position, SnowBasePoint.transform.rotation);
 								isSnow = false;
 						}
 		
-						newRoad = Instantiate (snowRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation) as GameObject;
+						Instantiate (snowRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation);
 
 						if (time > 236)
 								isSnow = true;
@@ -39,7 +37,7 @@ public class NewBaseApply : MonoBehaviour {
 								time = 0;					
 		
 				} else {
-						newRoad = Instantiate (dayRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation) as GameObject;				
+						Instantiate (dayRoad, NewBasePoint.transform.position, NewBasePoint.transform.rotation);				
 				}
 
 			NewBase = false;

@@ -20,7 +20,7 @@ public class PlayerHealth : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		gameOverMenu.SetActive(false);
-		FrictionSparkLeft = transform.Find("FrictionSpark_Left/Sparks").gameObject.GetComponent<ParticleEmitter>();
+		FrictionSparkLeft = transform.Find("FrictionSpark_Left/Sparks").GetComponent<ParticleEmitter>();
 		FrictionSparkRight = transform.Find("FrictionSpark_Right/Sparks").GetComponent<ParticleEmitter>();
 
 		//initialize admob banner
