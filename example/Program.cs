@@ -112,7 +112,7 @@ public static class Game
 	static void Show()
 	{
 		Console.WriteLine("scene " + Engine.scene + ", timeScale " + Time.timeScale.ToString(CultureInfo.InvariantCulture)
-			+ (Screen.sleepTimeout == -1 ? ", the screen never sleeps" : ""));
+			+ (Screen.sleepTimeout == SleepTimeout.NeverSleep ? ", the screen never sleeps" : ""));
 		var active = Engine.Objects.Where(o => o.activeInHierarchy).ToList();
 		foreach (var o in active)
 		{

@@ -5,7 +5,7 @@ public class PreventSleep : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

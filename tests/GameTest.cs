@@ -17,7 +17,7 @@ public abstract class GameTest
 		UnityEngine.Random.InitState(7);
 		Input.acceleration = Vector3.zero;
 		Input.axes.Clear();
-		Screen.sleepTimeout = 2;
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		SpeedControl.BGmusic = false;
 		baseControl.SetStartMovingGround = false;
 		EnemyInstantiate.EnemyInstatiate = false;

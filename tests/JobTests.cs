@@ -13,7 +13,7 @@ public class JobTests : GameTest
 		Assert.Equal("MainMenu", Engine.scene);
 		Assert.True(SpeedControl.BGmusic);
 		Assert.False(SpeedControl.analog);
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Assert.Equal("menu music", Playing("MainMenu"));
 	}
 
@@ -299,7 +299,7 @@ public class JobTests : GameTest
 		Assert.Null(Playing("GamePlayMenu"));
 		Do("click Resume", "wait 0.5");
 		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(480f, Obj("PausePanel").transform.localPosition.y, 0);
+		Assert.Equal(Screen.height, Obj("PausePanel").transform.localPosition.y, 0);
 		Assert.True(Obj("HUDPanel").activeSelf);
 		Assert.NotNull(Playing("Player"));
 

@@ -73,8 +73,13 @@ namespace UnityEngine
 	{
 		public static int width { get { return 800; } }
 		public static int height { get { return 480; } }
-		/// <summary>-1 is SleepTimeout.NeverSleep.</summary>
-		public static int sleepTimeout = 2;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
 	}
 
 	public static class Application
