@@ -11,7 +11,7 @@ public class AIControl : MonoBehaviour
     private float carAImoveTime = 0f;
     private Vector3 carAImoveDir;
 
-    private bool aitrue;
+    private bool aiActive;
     private bool moveRight = false;
     private bool moveLeft = false;
     private bool GetMoveDir = true;
@@ -29,11 +29,11 @@ public class AIControl : MonoBehaviour
         rand = Random.Range(0, 2);
         if (rand == 1)
         {
-            aitrue = true; //Can work for Opnent Car
+            aiActive = true; //Can work for Opnent Car
         }
         else
         {
-            aitrue = false; //Cannot work for Opponent Car
+            aiActive = false; //Cannot work for Opponent Car
         }
         lightIndicator_Left = transform.Find("LightIndicator_Left");
         glowPlane_Left = transform.Find("LightIndicator_Left/GlowPlane_Left");
@@ -46,7 +46,7 @@ public class AIControl : MonoBehaviour
     }
     void Update()
     {
-        if (Player && aitrue && (!checkAI))
+        if (Player && aiActive && (!checkAI))
         {
             Vector3 direction = Player.transform.position - transform.position;
             Vector3 movement = direction.normalized * speed;
@@ -78,19 +78,19 @@ public class AIControl : MonoBehaviour
                     transform.Translate(Vector3.left * Time.deltaTime * 5);
                     carAImoveTime += Time.deltaTime;
 
-                    Vector3 movement2 = transform.TransformDirection(Vector3.left);
+                    Vector3 moveDirection = transform.TransformDirection(Vector3.left);
                     RaycastHit hit;
-                    if (Physics.Raycast(transform.position, movement2, out hit, 3))
+                    if (Physics.Raycast(transform.position, moveDirection, out hit, 3))
                     {
                         Debug.DrawLine(transform.position, hit.point);
                         if (hit.collider.tag == "Wall" || hit.collider.tag == "Enemy")
                         {
-                            aitrue = !aitrue;
+                            aiActive = !aiActive;
                         }
                     }
                     if (carAImoveTime > 1.2f)
                     {
-                        aitrue = false;
+                        aiActive = false;
                     }
                 }
                 else if (moveRight)
@@ -108,19 +108,19 @@ public class AIControl : MonoBehaviour
                     transform.Translate(Vector3.right * Time.deltaTime * 5);
                     carAImoveTime += Time.deltaTime;
 
-                    Vector3 movement2 = transform.TransformDirection(Vector3.right);
+                    Vector3 moveDirection = transform.TransformDirection(Vector3.right);
                     RaycastHit hit;
-                    if (Physics.Raycast(transform.position, movement2, out hit, 3))
+                    if (Physics.Raycast(transform.position, moveDirection, out hit, 3))
                     {
                         Debug.DrawLine(transform.position, hit.point);
                         if (hit.collider.tag == "Wall" || hit.collider.tag == "Enemy")
                         {
-                            aitrue = !aitrue;
+                            aiActive = !aiActive;
                         }
                     }
                     if (carAImoveTime > 1.2f)
                     {
-                        aitrue = false;
+                        aiActive = false;
                     }
                 }
             }

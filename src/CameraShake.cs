@@ -4,12 +4,12 @@ public class CameraShake : MonoBehaviour
 {
     public static bool IsCameraNeedToShake;
     Vector3 CameraOldPos;
-    float time, cameraShake_time, c, c2;
+    float time, cameraShake_time, shakeSpeed, shakeAmount;
     void Awake()
     {
         time = 0f;
-        c = 60f;
-        c2 = 0.25f;
+        shakeSpeed = 60f;
+        shakeAmount = 0.25f;
         cameraShake_time = 0.5f;
         IsCameraNeedToShake = false;
         CameraOldPos = Camera.main.transform.position;
@@ -18,7 +18,7 @@ public class CameraShake : MonoBehaviour
     {
         if (IsCameraNeedToShake)
         {
-            Camera.main.transform.position = CameraOldPos + new Vector3(c2 * Mathf.Cos(c * time), c2 * Mathf.Sin(c * time), c2 * Mathf.Cos(c * time));
+            Camera.main.transform.position = CameraOldPos + new Vector3(shakeAmount * Mathf.Cos(shakeSpeed * time), shakeAmount * Mathf.Sin(shakeSpeed * time), shakeAmount * Mathf.Cos(shakeSpeed * time));
             if (time > cameraShake_time)
             {
                 IsCameraNeedToShake = false;

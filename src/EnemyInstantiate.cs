@@ -7,7 +7,7 @@ public class EnemyInstantiate : MonoBehaviour {
 		zig_1,zig_2,zig_3,zig_4,zig_5,zig_6,zig_7,zig_8,zig_9,zig_10,zig_11,zig_12,
 		enemyCar1, enemyCar2, enemyCar3 ,enemyCar4 ,enemyBus1 ,enemyBus2 ,enemyBus3 ,enemyTruck1 ,enemyTruck2,TraficPopup,roadBlock,blockPoint;
 
-	private float time,timex;
+	private float time,zigzagTime;
 
 	private bool isZigzag;
 
@@ -153,9 +153,9 @@ public class EnemyInstantiate : MonoBehaviour {
 
 		else {
 
-			timex += Time.deltaTime;
+			zigzagTime += Time.deltaTime;
 
-			if (timex > 5.8f) {
+			if (zigzagTime > 5.8f) {
 
 				AIControl.checkAI = true;
 
@@ -167,7 +167,7 @@ public class EnemyInstantiate : MonoBehaviour {
 				}
 			}
 
-			if (timex > 8.5f) {
+			if (zigzagTime > 8.5f) {
 
 				Instantiate (enemyCar1, zig_1.transform.position, zig_1.transform.rotation);
 				Instantiate (enemyCar2, zig_2.transform.position, zig_2.transform.rotation);
@@ -185,7 +185,7 @@ public class EnemyInstantiate : MonoBehaviour {
 				Instantiate (enemyCar4, zig_12.transform.position, zig_12.transform.rotation);
 
 				AIControl.checkAI = true;
-				timex = 0;
+				zigzagTime = 0;
 				countZigZag++;
 			}
 

@@ -36,7 +36,7 @@ public class GamePlayMenu : MonoBehaviour {
 	void Update () {
 
 		if(PlayerState){
-			StartCoroutine (WaitAndPrint(0.8f));
+			StartCoroutine (ShowGameOver(0.8f));
 		}		
 		
 		if (PlayMusic) {
@@ -56,7 +56,7 @@ public class GamePlayMenu : MonoBehaviour {
 		}
 	}
 
-	IEnumerator WaitAndPrint(float waitTime) {				
+	IEnumerator ShowGameOver(float waitTime) {				
 		PlayerState = false;			
 		yield return new WaitForSeconds(waitTime);	
 		isPause = false;		

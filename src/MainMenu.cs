@@ -67,7 +67,7 @@ public class MainMenu : MonoBehaviour {
 		
 	}
 
-	IEnumerator WaitAndPrint(float waitTime) {
+	IEnumerator LoadGamePlay(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevelAsync ("GamePlay");
 	}

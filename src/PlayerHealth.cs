@@ -52,7 +52,7 @@ public class PlayerHealth : MonoBehaviour {
 			isPlayStartUpSound = false;
 		}
 
-		Vector3 leftDiretion = transform.TransformDirection (Vector3.left);
+		Vector3 leftDirection = transform.TransformDirection (Vector3.left);
 		Vector3 rightDirection = transform.TransformDirection (Vector3.right);
 		
 		// the warning sounds once as a wall comes within reach, not again each frame
@@ -79,7 +79,7 @@ public class PlayerHealth : MonoBehaviour {
 		}
 
 		//left
-		if(Physics.Raycast (transform.position,leftDiretion ,out hit, 4f)){
+		if(Physics.Raycast (transform.position,leftDirection ,out hit, 4f)){
 
 			Debug.DrawLine(transform.position, hit.point);
 
@@ -119,7 +119,7 @@ public class PlayerHealth : MonoBehaviour {
 			}
 
 			if(maxLife < 1){
-				StartCoroutine (WaitAndPrint(0.9f));
+				StartCoroutine (EndGame(0.9f));
 			}
 		}
 	}
@@ -132,7 +132,7 @@ public class PlayerHealth : MonoBehaviour {
 		admobUnityInterstitial.ShowInterstitial();
 	}
 
-	IEnumerator WaitAndPrint(float waitTime) {
+	IEnumerator EndGame(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		 Instantiate(Explosion,transform.position+new Vector3(0,2,0), transform.rotation);
 		HUDPanel .SetActive (false);

@@ -43,7 +43,7 @@ public class TopScores : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		musicOn();
-		CheckTopvelue();
+		CheckTopValue();
 	}
 
 	void musicOn(){
@@ -58,7 +58,7 @@ public class TopScores : MonoBehaviour {
 		}
 	}
 	
-	void CheckTopvelue()
+	void CheckTopValue()
 	{
 		int  w1= PlayerPrefs.GetInt("t1");
 		int  w2= PlayerPrefs.GetInt("t2");
