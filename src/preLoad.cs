@@ -16,7 +16,6 @@ public class preLoad : MonoBehaviour {
 		bg.pixelInset = new Rect(0, 0, width + width/40, height + height/40);	
 		SpeedControl.BGmusic = true;
 		SpeedControl.analog = false;
-		SpeedControl.analog = false;
 		Application.LoadLevelAsync ("MainMenu");				
 	}
 	
